@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the clip once only, the first time an object tagged "player1" enters.
+/// Plays the clip once only, the first time an object tagged "Player1" enters.
 /// </summary>
 public class SoundTrigger : MonoBehaviour
 {
@@ -9,12 +9,12 @@ public class SoundTrigger : MonoBehaviour
     private bool hasPlayed = false; // Überprüfen, ob der Klang bereits abgespielt wurde
 
     /// <summary>
-    /// This is the 3D trigger callback, so it fires only for 3D colliders.
+    /// The 2D trigger callback, as the game's colliders are 2D.
     /// </summary>
-    private void OnTriggerEnter(Collider other)
+    private void OnTriggerEnter2D(Collider2D other)
     {
         // Überprüfen, ob ein Spieler mit einem bestimmten Tag den Bereich betritt
-        if (other.CompareTag("player1") && !hasPlayed)
+        if (other.CompareTag("Player1") && !hasPlayed)
         {
             // Überprüfen, ob eine AudioSource-Komponente angehängt ist
             AudioSource audioSource = GetComponent<AudioSource>();
