@@ -14,11 +14,12 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
+        internal virtual bool isDestroyed => destroyed;
         public virtual string name { get; set; }
 
         public static bool operator ==(Object a, Object b)
         {
-            bool aNull = a is null || a.destroyed, bNull = b is null || b.destroyed;
+            bool aNull = a is null || a.isDestroyed, bNull = b is null || b.isDestroyed;
             if (aNull || bNull) return aNull && bNull;
             return ReferenceEquals(a, b);
         }
@@ -139,6 +140,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+        internal override bool isDestroyed => destroyed || gameObject.destroyed;
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
