@@ -118,8 +118,6 @@ namespace UnityEngine.InputSystem
         public void Enable() { if (!enabled) { enabled = true; InputSystem.enabledActions.Add(this); } }
         public void Disable() { enabled = false; phase = InputActionPhase.Waiting; InputSystem.enabledActions.Remove(this); }
 
-        public T ReadValue<T>() => CallbackContext.Convert<T>(value);
-
         bool isHold => interactions.StartsWith("Hold");
 
         // "Hold" waits 0.4 s, "Hold(duration=1.5)" the given time.
@@ -191,7 +189,7 @@ namespace UnityEngine.InputSystem
         void Fire(InputActionPhase newPhase, Action<CallbackContext> callbacks)
         {
             phase = newPhase;
-            callbacks?.Invoke(new CallbackContext { control = activeControl, action = this, phase = newPhase, value = newPhase == InputActionPhase.Canceled ? null : value });
+            callbacks?.Invoke(new CallbackContext { control = activeControl, phase = newPhase, value = newPhase == InputActionPhase.Canceled ? null : value });
             if (newPhase == InputActionPhase.Canceled) phase = InputActionPhase.Waiting;
         }
 
@@ -200,7 +198,6 @@ namespace UnityEngine.InputSystem
             internal object value;
             internal InputActionPhase phase;
             public InputControl control { get; internal set; }
-            public InputAction action { get; internal set; }
             public bool started => phase == InputActionPhase.Started;
             public bool performed => phase == InputActionPhase.Performed;
             public bool canceled => phase == InputActionPhase.Canceled;

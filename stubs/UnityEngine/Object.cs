@@ -76,7 +76,6 @@ namespace UnityEngine
         /// <summary>Host side: an object outside the scene, to serve as a prefab.</summary>
         public static GameObject Prefab(string name) => new GameObject(name, false);
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool CompareTag(string t) => tag == t;

@@ -18,7 +18,6 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1f;
-        public float mass = 1f;
         public RigidbodyType2D bodyType;
         public RigidbodyConstraints2D constraints;
         internal Vector2? moveTarget;
@@ -26,7 +25,7 @@ namespace UnityEngine
         public void MovePosition(Vector2 position) => moveTarget = position;
 
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) =>
-            velocity += force / mass * (mode == ForceMode2D.Impulse ? 1 : Time.fixedDeltaTime);
+            velocity += force * (mode == ForceMode2D.Impulse ? 1 : Time.fixedDeltaTime);
 
         internal void Step(float dt)
         {
@@ -48,7 +47,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
 
         public Rigidbody2D attachedRigidbody
         {
@@ -80,7 +78,7 @@ namespace UnityEngine
             get
             {
                 var s = transform.localScale;
-                Vector2 center = (Vector2)transform.position + offset, half = new Vector2(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y)) / 2;
+                Vector2 center = transform.position, half = new Vector2(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y)) / 2;
                 return (center - half, center + half);
             }
         }
@@ -89,7 +87,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; internal set; }
-        public Collider2D collider { get; internal set; }
     }
 
     public class SpringJoint2D : Behaviour
@@ -219,8 +216,8 @@ namespace UnityEngine
             }
             else
             {
-                Engine.SendToObject(a.gameObject, "OnCollision" + phase + "2D", new Collision2D { gameObject = b.gameObject, collider = b });
-                Engine.SendToObject(b.gameObject, "OnCollision" + phase + "2D", new Collision2D { gameObject = a.gameObject, collider = a });
+                Engine.SendToObject(a.gameObject, "OnCollision" + phase + "2D", new Collision2D { gameObject = b.gameObject });
+                Engine.SendToObject(b.gameObject, "OnCollision" + phase + "2D", new Collision2D { gameObject = a.gameObject });
             }
         }
     }
