@@ -85,10 +85,10 @@ namespace UnityEngine
             var c = new T { gameObject = this };
             if (c is Transform t)
             {
-                t.localPosition = transform.localPosition;
-                transform.parent?.children.Remove(transform);
-                t.parent = transform.parent;
-                t.parent?.children.Add(t);
+                (t.localPosition, t.parentTransform, t.children) = (transform.localPosition, transform.parentTransform, transform.children);
+                var siblings = t.parentTransform?.children;
+                if (siblings != null) siblings[siblings.IndexOf(transform)] = t;
+                foreach (var child in t.children) child.parentTransform = t;
                 components.Remove(transform);
                 transform = t;
             }
