@@ -66,6 +66,15 @@ public partial class @GameControls
                 { ""name"": """", ""path"": ""<Gamepad>/leftStick"", ""action"": ""Navigate"", ""isComposite"": false, ""isPartOfComposite"": false },
                 { ""name"": """", ""path"": ""<Gamepad>/buttonSouth"", ""action"": ""Select"", ""isComposite"": false, ""isPartOfComposite"": false }
             ]
+        },
+        {
+            ""name"": ""Game"",
+            ""actions"": [
+                { ""name"": ""SwitchPlayers"", ""type"": ""Button"", ""interactions"": """" }
+            ],
+            ""bindings"": [
+                { ""name"": """", ""path"": ""<Gamepad>/buttonEast"", ""action"": ""SwitchPlayers"", ""isComposite"": false, ""isPartOfComposite"": false }
+            ]
         }
     ]
 }");

@@ -246,17 +246,24 @@ public class InputJobsTests : SceneTest
         var changer = switcher.player1.AddComponent<SpriteChanger>();
         switcher.player1.AddComponent<SpriteRenderer>().sprite = one;
         (changer.player1Sprite, changer.player2Sprite, changer.playerController) = (one, two, switcher);
-        var action = new InputAction("Switch", binding: "<Gamepad>/buttonEast");
+        var playerInput = switcher.gameObject.AddComponent<PlayerInput>();
+        playerInput.actions = new GameControls().asset;
+        var action = playerInput.actions["SwitchPlayers"];
         action.started += switcher.GetSwitchPlayers;
         action.performed += switcher.GetSwitchPlayers;
         action.canceled += switcher.GetSwitchPlayers;
-        action.Enable();
         Engine.Frame();
 
-        Hold(pad.buttonEast, 0.1f);
+        Hold(pad.buttonEast);
 
         Assert.Equal(("Player2", "Player1"), (switcher.player1.tag, switcher.player2.tag));
         Assert.Equal((9, 8), (switcher.player1.layer, switcher.player2.layer));
         Assert.Same(two, switcher.player1.GetComponent<SpriteRenderer>().sprite);
+
+        Hold(pad.buttonEast, 0.1f);
+
+        Assert.Equal(("Player1", "Player2"), (switcher.player1.tag, switcher.player2.tag));
+        Assert.Equal((8, 9), (switcher.player1.layer, switcher.player2.layer));
+        Assert.Same(one, switcher.player1.GetComponent<SpriteRenderer>().sprite);
     }
 }
