@@ -82,7 +82,6 @@ namespace UnityEngine.Events
     {
         event UnityAction listeners;
         public void AddListener(UnityAction call) => listeners += call;
-        public void RemoveListener(UnityAction call) => listeners -= call;
         public void Invoke() => listeners?.Invoke();
     }
 
@@ -90,7 +89,6 @@ namespace UnityEngine.Events
     {
         event UnityAction<T0> listeners;
         public void AddListener(UnityAction<T0> call) => listeners += call;
-        public void RemoveListener(UnityAction<T0> call) => listeners -= call;
         public void Invoke(T0 arg0) => listeners?.Invoke(arg0);
     }
 }

@@ -10,7 +10,7 @@ using System.Text.Json;
 namespace UnityEngine.InputSystem
 {
     public enum InputDeviceChange { Added, Removed }
-    public enum InputActionType { Value, Button, PassThrough }
+    public enum InputActionType { Value, Button }
     public enum InputActionPhase { Disabled, Waiting, Started, Performed, Canceled }
 
     public class InputControl
