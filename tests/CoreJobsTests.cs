@@ -87,7 +87,7 @@ public class CoreJobsTests : SceneTest
         var title = Make("Title");
         Make("Input").AddComponent<InputDispatcher>();
         Make("Input 2").AddComponent<InputDuplicate>();
-        var script = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(menu).Invoke(title, null);
+        var script = (MonoBehaviour)AddScript(title, menu);
         if (script is SceneChanger changer) changer.sceneName = "Game";
         Engine.Frame();
 

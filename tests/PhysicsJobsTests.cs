@@ -55,7 +55,7 @@ public class PhysicsJobsTests : SceneTest
         var ground = Box("Ground", 0, -1, "Ground");
         ground.transform.localScale = new Vector3(1000, 1, 1);
         var player = Box("Player", 0, 1, body: true, gravity: 1);
-        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(player, null);
+        AddScript(player, script);
         var rb = player.GetComponent<Rigidbody2D>();
         Engine.Run(2);
         Assert.Equal(0f, player.transform.position.y, 0.01f);
@@ -120,7 +120,7 @@ public class PhysicsJobsTests : SceneTest
         Box("Ladder", 0, 0, "Ladder", trigger: true);
         Box("Ground", 10, -1.5f, "Ground");
         var player = Box("Player", 0, 5, body: true, gravity: 2);
-        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(player, null);
+        AddScript(player, script);
         var rb = player.GetComponent<Rigidbody2D>();
         Engine.Frame();
 
@@ -170,7 +170,7 @@ public class PhysicsJobsTests : SceneTest
     public void OnePlayerTeleportsStartOnlyForTheirPlayer(System.Type script, string starter, string other)
     {
         var zone = Box("Teleport", 5, 0, trigger: true);
-        dynamic teleport = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(zone, null);
+        dynamic teleport = AddScript(zone, script);
         teleport.teleportTarget = Make("Target", 50, 50).transform;
         teleport.extraObjectToTeleport = Make("Extra");
         var players = new[] { Box("Starter", 0, 0, starter, body: true), Box("Other", -3, 0, other, body: true) };
@@ -217,7 +217,7 @@ public class PhysicsJobsTests : SceneTest
     public void APlayerEnteringShowsExactlyOneRandomVariant(System.Type script, string starter, string other)
     {
         var zone = Box("Dice", 5, 0, trigger: true);
-        dynamic dice = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(zone, null);
+        dynamic dice = AddScript(zone, script);
         var parent = Make("Variants");
         var variants = Enumerable.Range(0, 3).Select(i => Make("V" + i)).ToArray();
         foreach (var v in variants) v.transform.SetParent(parent.transform);
@@ -342,7 +342,7 @@ public class PhysicsJobsTests : SceneTest
     public void ObstacleLayersFreezeTheirPlayerWhileOverlapping(System.Type script, string tag, string layer)
     {
         var player = Box("Player", 0, 0, tag, body: true);
-        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(player, null);
+        AddScript(player, script);
         Box("Wrong", 5, 0, trigger: true).layer = LayerMask.NameToLayer(layer == "Obstacle1" ? "Obstacle2" : "Obstacle1");
         Box("Obstacle", 10, 0, trigger: true).layer = LayerMask.NameToLayer(layer);
         var rb = player.GetComponent<Rigidbody2D>();

@@ -46,6 +46,10 @@ public abstract class SceneTest
         return (input, game, game.onePlayerDispatcher);
     }
 
+    /// <summary>AddComponent for a script type chosen by a theory's data.</summary>
+    protected static dynamic AddScript(GameObject go, System.Type script) =>
+        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
+
     protected static void SetField(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 }
