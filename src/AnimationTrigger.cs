@@ -21,8 +21,6 @@ public class AnimationTrigger : MonoBehaviour
             // Player entered the trigger area
             Debug.Log("Entered trigger area: " + other.gameObject.name);
             StartAnimation();
-            // This trigger is set on every entry, even when StartAnimation has already run once.
-            areaAnimator.SetTrigger("Evil");
             Debug.Log("Animation");
         }
     }

@@ -25,7 +25,7 @@ public class PatPat : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.E))
             {
-                animPlayer2.Play("Player2");
+                animPlayer2.Play("PatPat2");
             }
         }
     }

@@ -357,17 +357,18 @@ public class PhysicsJobsTests : SceneTest
     }
 
     [Fact]
-    public void APlayerEnteringStartsTheEvilAnimation()
+    public void APlayerEnteringStartsTheEvilAnimationOnce()
     {
         var area = Box("Area", 5, 0, trigger: true);
         var animator = area.AddComponent<Animator>();
         area.AddComponent<AnimationTrigger>().triggerArea = area;
+        Box("Bare area", 5, 9, trigger: true).AddComponent<AnimationTrigger>().triggerArea = Make("No animator");
         var player = Box("P2", 0, 0, "Player2", body: true);
         Engine.Frame();
 
-        MoveTo(player, 5, 0);
+        foreach (var (x, y) in new[] { (5, 0), (0, 0), (5, 0), (5, 9) }) MoveTo(player, x, y);
 
-        Assert.Equal(new[] { "Evil", "Evil" }, animator.triggers);
+        Assert.Equal(new[] { "Evil" }, animator.triggers);
     }
 
     [Fact]
@@ -402,7 +403,7 @@ public class PhysicsJobsTests : SceneTest
         Engine.Frame();
 
         Assert.Equal(new[] { "PatPat1" }, anim1.played);
-        Assert.Equal(new[] { "Player2" }, anim2.played);
+        Assert.Equal(new[] { "PatPat2" }, anim2.played);
     }
 
     [Fact]
