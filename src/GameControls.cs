@@ -106,6 +106,11 @@ public partial class @GameControls
         asset.Enable();
     }
 
+    public void Disable()
+    {
+        asset.Disable();
+    }
+
     // Limbo
     private readonly InputActionMap m_Limbo;
     private readonly InputAction m_Limbo_ConnectPlayer;

@@ -44,9 +44,11 @@ public class InputDispatcher : MonoBehaviour
 
     private void AddDevice(InputDevice device)
     {
-        // A re-added device gets fresh controls, replacing its old limbo entry.
+        // A re-added device gets fresh controls, replacing its old limbo entry, whose controls are
+        // disabled so that their handlers stop firing.
         if (limboControls.ContainsKey(device))
         {
+            limboControls[device].Disable();
             limboControls.Remove(device);
         }
 

@@ -51,9 +51,11 @@ public class InputDuplicate : MonoBehaviour
 
     private void AddDevice(InputDevice device)
     {
-        // A re-added device gets fresh controls, replacing its old limbo entry.
+        // A re-added device gets fresh controls, replacing its old limbo entry, whose controls are
+        // disabled so that their handlers stop firing.
         if (limboMenuControls.ContainsKey(device))
         {
+            limboMenuControls[device].Disable();
             limboMenuControls.Remove(device);
         }
 

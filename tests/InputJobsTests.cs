@@ -60,18 +60,26 @@ public class InputJobsTests : SceneTest
     }
 
     [Fact]
-    public void RemovingAPadDisconnectsItsPlayer()
+    public void RemovingAPadDisconnectsItsPlayerAndPluggingItBackJoinsItOnce()
     {
         var pad = InputSystem.AddDevice<Gamepad>();
         var (input, _, _) = JoinScene();
         var left = new List<GameControls>();
+        int connecting = 0;
         input.onPlayerDisconnect.AddListener(left.Add);
+        input.onPlayerConnecting.AddListener(_ => connecting++);
         Hold(pad.start);
 
         InputSystem.RemoveDevice(pad);
 
         Assert.Equal(new[] { input.limboControls[pad] }, left);
         Assert.Empty(input.connectedPlayers);
+
+        InputSystem.AddDevice(pad);
+        Hold(pad.start);
+
+        Assert.Equal(2, connecting);
+        Assert.NotSame(left[0], input.connectedPlayers[pad]);
     }
 
     [Fact]
@@ -98,12 +106,21 @@ public class InputJobsTests : SceneTest
         menu.playersGO.SetActive(false);
         Make("Input 2").AddComponent<InputDuplicate>();
         Engine.Frame();
+        int connecting = 0;
+        duplicate.onPlayerConnecting.AddListener(_ => connecting++);
 
         Hold(pad.start);
 
         Assert.Same(duplicate, InputDuplicate.Instance);
         Assert.Single(duplicate.connectedPlayers);
         Assert.True(menu.playersGO.activeSelf);
+
+        InputSystem.RemoveDevice(pad);
+        InputSystem.AddDevice(pad);
+        Hold(pad.start);
+
+        Assert.Equal(2, connecting);
+        Assert.Single(duplicate.connectedPlayers);
     }
 
     [Fact]

@@ -59,11 +59,18 @@ namespace UnityEngine.InputSystem
 
         public static T AddDevice<T>() where T : InputDevice, new()
         {
-            var device = new T { added = true };
+            var device = new T();
             device.name = device.layout + (deviceList.Count(d => d.layout == device.layout) is int n && n > 0 ? n.ToString() : "");
+            AddDevice(device);
+            return device;
+        }
+
+        /// <summary>Adds a device again after RemoveDevice, as when a pad is plugged back in.</summary>
+        public static void AddDevice(InputDevice device)
+        {
+            device.added = true;
             deviceList.Add(device);
             onDeviceChange?.Invoke(device, InputDeviceChange.Added);
-            return device;
         }
 
         public static void RemoveDevice(InputDevice device)
