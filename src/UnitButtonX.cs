@@ -15,8 +15,7 @@ public class UnitButtonX : MonoBehaviour
     {
         if (gameObject.activeInHierarchy)
         {
-            // A fresh action is made on each enable, and OnDisable only disables the most recent
-            // one.
+            // A fresh action is made on each enable; OnDisable disables and disposes it.
             goBackAction = new InputAction("GoBack", binding: "<Gamepad>/buttonWest");
             goBackAction.performed += context =>
             {
@@ -30,6 +29,7 @@ public class UnitButtonX : MonoBehaviour
     void OnDisable()
     {
         goBackAction?.Disable();
+        goBackAction?.Dispose();
     }
 
     private void GoBackActionHandler(InputAction.CallbackContext context)

@@ -14,8 +14,7 @@ public class UnityButtonY : MonoBehaviour
     {
         if (gameObject.activeInHierarchy)
         {
-            // A new action is built on every enable and the old one is only disabled, so handlers
-            // from earlier enables are left behind.
+            // A new action is built on every enable; OnDisable disables and disposes it.
             quitAction = new InputAction("Quit", binding: "<Gamepad>/buttonNorth");
             quitAction.performed += context =>
             {
@@ -29,6 +28,7 @@ public class UnityButtonY : MonoBehaviour
     void OnDisable()
     {
         quitAction?.Disable();
+        quitAction?.Dispose();
     }
 
     private void QuitActionHandler(InputAction.CallbackContext context)

@@ -124,6 +124,7 @@ namespace UnityEngine.InputSystem
 
         public void Enable() { if (!enabled) { enabled = true; InputSystem.enabledActions.Add(this); } }
         public void Disable() { enabled = false; phase = InputActionPhase.Waiting; InputSystem.enabledActions.Remove(this); }
+        public void Dispose() => Disable();
 
         bool isHold => interactions.StartsWith("Hold");
 
