@@ -12,7 +12,7 @@ public class InputDispatcher : MonoBehaviour
     /// <summary>
     /// The first instance wins; any later instance destroys its whole GameObject in Awake.
     /// </summary>
-    private static InputDispatcher s;
+    private static InputDispatcher s_Instance;
     public Dictionary<InputDevice, GameControls> limboControls;
     public Dictionary<InputDevice, GameControls> connectedPlayers;
     public UnityEvent<GameControls> onPlayerConnect;
@@ -22,9 +22,9 @@ public class InputDispatcher : MonoBehaviour
 
     void Awake()
     {
-        if (s == null)
+        if (s_Instance == null)
         {
-            s = this;
+            s_Instance = this;
             // Every device starts in limbo and gets a controls set scoped to that device alone.
             limboControls = new Dictionary<InputDevice, GameControls>();
             connectedPlayers = new Dictionary<InputDevice, GameControls>();
