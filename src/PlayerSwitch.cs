@@ -13,18 +13,12 @@ public class PlayerSwitch : MonoBehaviour
     // Function to swap tags and layers between two players
     private void SwitchTagsAndLayers(GameObject go)
     {
-        string tmpTag;
-        int tmpLayer;
-
         // Any tag other than "Player1" is read as "Player2", so an untagged object ends up as
         // "Player1".
-        tmpTag = go.CompareTag("Player1") ? "Player1" : "Player2";
-        tmpLayer = go.layer;
-
-        go.tag = tmpTag == "Player1" ? "Player2" : "Player1";
+        go.tag = go.CompareTag("Player1") ? "Player2" : "Player1";
         // Any layer other than the "Player1" layer becomes "Player1", not only the "Player2"
         // layer.
-        go.layer = tmpLayer == LayerMask.NameToLayer("Player1") ? LayerMask.NameToLayer("Player2") : LayerMask.NameToLayer("Player1");
+        go.layer = go.layer == LayerMask.NameToLayer("Player1") ? LayerMask.NameToLayer("Player2") : LayerMask.NameToLayer("Player1");
     }
     
     // Called by the input action event to switch players
