@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, Space, A, D, E, I, J, K, L, R, S, W, X,
+        Space, A, D, E, I, J, K, L, R, S, W, X,
         LeftArrow, RightArrow, UpArrow, DownArrow, LeftShift, RightShift, LeftControl, Mouse0,
     }
 

@@ -11,7 +11,7 @@ namespace UnityEngine.InputSystem
 {
     public enum InputDeviceChange { Added, Removed }
     public enum InputActionType { Value, Button }
-    public enum InputActionPhase { Disabled, Waiting, Started, Performed, Canceled }
+    public enum InputActionPhase { Waiting, Started, Performed, Canceled }
 
     public class InputControl
     {
